@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class abreFreeCoins : MonoBehaviour
+{
+	public void AbreFreeCoins()
+	{
+		Application.LoadLevel("FreeCoins");
+	}
+}
