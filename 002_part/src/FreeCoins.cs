@@ -54,10 +54,12 @@ public class FreeCoins : MonoBehaviour {
 		Chartboost.didCloseRewardedVideo -= didCloseRewardedVideo;
 	}
 	/// <summary>
-	/// Re-enables the buttons VerVideo disabled and caches the next video straight away.
+	/// Pays the 15 coins per tier that the label offers, re-enables the buttons VerVideo disabled and
+	/// caches the next video straight away.
 	/// </summary>
 	void didCompleteRewardedVideo(CBLocation location, int reward) {
 			AudioListener.volume = 1f;
+		CryptoPlayerPrefs.SetInt("dinheiro", CryptoPlayerPrefs.GetInt("dinheiro") + 15*variaveis.tier);
 		Chartboost.cacheRewardedVideo (CBLocation.Default);
 		botaoCurtir.GetComponent<UIButton>().enabled=true;
 		botaoVideo.GetComponent<UIButton>().enabled=true;

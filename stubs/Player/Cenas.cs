@@ -12,6 +12,12 @@ public static partial class Cenas
 		{
 			case "Inicio": Inicio(); break;
 			case "Abertura": Abertura(); break;
+			case "LojaCarros": LojaCarros(); break;
+			case "LojaUpgrades": LojaUpgrades(); break;
+			case "LojaDinheiro": LojaDinheiro(); break;
+			case "FreeCoins": FreeCoins(); break;
+			case "Opcoes": Opcoes(); break;
+			case "Fases": Fases(); break;
 		}
 	}
 

@@ -46,8 +46,8 @@ public static class Jogo
 	public static bool Visivel(GameObject o)
 	{
 		if (!o.activeInHierarchy || o.transform.position.y < -1000f) return false;
-		foreach (Behaviour b in o.GetComponents<Behaviour>())
-			if (!b.enabled || (b is UIWidget && ((UIWidget)b).alpha <= 0f)) return false;
+		foreach (UIWidget w in o.GetComponents<UIWidget>())
+			if (!w.enabled || w.alpha <= 0f) return false;
 		for (Transform t = o.transform; t != null; t = t.parent)
 		{
 			UIPanel painel = t.GetComponent<UIPanel>();
@@ -62,7 +62,7 @@ public static class Jogo
 		List<GameObject> objetos = Motor.Objetos.Where(Visivel).ToList();
 		foreach (GameObject o in objetos)
 			if (o.GetComponent<UILabel>()) s.AppendLine(o.name + ": " + o.GetComponent<UILabel>().text.Replace("\n", " "));
-		s.AppendLine("buttons: " + string.Join(", ", objetos.Where(o => o.GetComponent<UIButton>()).Select(o => o.name)));
+		s.AppendLine("buttons: " + string.Join(", ", objetos.Where(o => o.GetComponent<UIButton>() && o.GetComponent<UIButton>().enabled).Select(o => o.name)));
 		return s.ToString();
 	}
 }

@@ -48,3 +48,39 @@ public class MenuTests : Teste
 		Assert.Equal("LojaUpgrades", Application.loadedLevelName);
 	}
 }
+
+public class LevelTests : Teste
+{
+	[Fact]
+	public void SubirDeLevelPagaPeloTierEOPromptFechaPeloBotao()
+	{
+		CryptoPlayerPrefs.SetInt("level", 250);
+		CryptoPlayerPrefs.SetInt("tier", 2);
+		Jogo.Iniciar();
+		Assert.Equal(1045, Dinheiro());
+		Assert.Equal("+45", Texto("FraseDinheiro"));
+		Assert.True(Visivel("FraseDinheiro"));
+		Assert.Equal(2, CryptoPlayerPrefs.GetInt("levelAnterior"));
+		Tocar("FechaLevel");
+		Assert.False(Visivel("FraseDinheiro"));
+		Jogo.Iniciar();
+		Assert.Equal(1045, Dinheiro());
+	}
+
+	[Fact]
+	public void UmaEmQuatroSubidasPostaQuandoConectado()
+	{
+		int posts = 0;
+		for (int semente = 0; semente < 12; semente++)
+		{
+			PlayerPrefs.DeleteAll();
+			CryptoPlayerPrefs.SetInt("level", 100);
+			Facebook.Reiniciar();
+			Facebook.instance.sessaoAberta = true;
+			UnityEngine.Random.seed = semente;
+			Jogo.Iniciar();
+			posts += Facebook.instance.postagens.Count;
+		}
+		Assert.InRange(posts, 1, 11);
+	}
+}
