@@ -222,6 +222,7 @@ public class Car : MonoBehaviour {
 								iTween.ScaleFrom(venceuGUI, iTween.Hash("scale", new Vector3(0f,0f,0f), "time", 0.5f, "easeType", "easeOutBack"));
 							}else{																		// Coloca os Status caso tenha perdido a Fase
 								PlayOneTime(perdeu, .9f, 1f);
+								variaveis.derrotas++;
 								perdeuGUI.transform.position = new Vector3(0,0,0);
 								iTween.ScaleFrom(perdeuGUI, iTween.Hash("scale", new Vector3(0f,0f,0f), "time", 0.5f, "easeType", "easeOutBack"));
 							}
@@ -438,6 +439,7 @@ public class Car : MonoBehaviour {
 		yield return new WaitForSeconds(2.5f);
 		PlayOneTime(perdeu, .9f, 1f);
 		if(m_Car.carroAI==false){
+			 variaveis.derrotas++;
 			 int premio = 0;
 			 int level = 2;
 			 float multiplicador = 1f;

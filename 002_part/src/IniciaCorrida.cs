@@ -47,6 +47,8 @@ public class IniciaCorrida : MonoBehaviour {
 	void Awake () {
 
 		variaveis = GameObject.Find("Variaveis").GetComponent<variaveis>();
+		// A race played lets mostraAd show its interstitial on the next menu.
+		variaveis.mostraAds = 1;
 
 		viraEsquerda = GameObject.Find("SimboloEsquerda").GetComponent<UISprite>();
 		viraDireita = GameObject.Find("SimboloDireita").GetComponent<UISprite>();

@@ -18,6 +18,7 @@ public static partial class Cenas
 			case "FreeCoins": FreeCoins(); break;
 			case "Opcoes": Opcoes(); break;
 			case "Fases": Fases(); break;
+			case "Valendo1": case "Valendo2": case "Valendo3": case "Valendo4": case "Valendo5": Valendo(nome[7] - '0'); break;
 		}
 	}
 
@@ -26,6 +27,11 @@ public static partial class Cenas
 	{
 		var r = new Dictionary<string, Func<UnityEngine.Object>>();
 		r["Facebookimg"] = () => new TextAsset { name = "Facebookimg" };
+		for (int i = 1; i <= 14; i++)
+		{
+			int numero = i;
+			r["Carros/" + NomePrefab(i)] = () => CarroPrefab(numero);
+		}
 		return r;
 	}
 
