@@ -21,6 +21,7 @@ public static partial class Cenas
 		controle.airDrag = 1f;
 		Com<AICarScript>(raiz);
 		Car carro = Com<Car>(raiz);
+		carro.novaVolta = carro.ultimaVolta = carro.venceu = carro.perdeu = carro.explodiu = carro.buzina = new AudioClip();
 		carro.mainBody = Obj("carBody", raiz.transform);
 		Com<Renderer>(carro.mainBody);
 		carro.pneuEsquerda = Obj("PneuEsquerda", raiz.transform, -1f);
@@ -108,6 +109,7 @@ public static partial class Cenas
 		inicia.pause = Hud("Pause");
 		inicia.freios = Hud("Freios");
 		inicia.cam = cam;
+		inicia.contagem = new AudioClip();
 		PulaTutorial pula = Com<PulaTutorial>(Obj("PulaTutorial"));
 		GameObject[] tutoriais = new GameObject[3];
 		string[] frases = { "Steer with the arrows or by tilting", "Shoot the cars ahead", "Finish first!" };
