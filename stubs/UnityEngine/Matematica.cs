@@ -106,7 +106,6 @@ namespace UnityEngine
 		public static float Repeat(float t, float l) { return t - Floor(t / l) * l; }
 		public static float DeltaAngle(float a, float b) { float d = Repeat(b - a, 360); return d > 180 ? d - 360 : d; }
 		public static float LerpAngle(float a, float b, float t) { return a + DeltaAngle(a, b) * Clamp01(t); }
-		public static float MoveTowards(float a, float b, float d) { return Math.Abs(b - a) <= d ? b : a + Math.Sign(b - a) * d; }
 	}
 
 	public struct Color

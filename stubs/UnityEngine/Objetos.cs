@@ -50,7 +50,6 @@ namespace UnityEngine
 			if (!prefab) Motor.objetos.Add(this);
 		}
 
-		public bool activeSelf { get { return ativo; } }
 		public bool activeInHierarchy { get { return ativo && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public void SetActive(bool valor)
 		{
