@@ -8,9 +8,10 @@ public static partial class Cenas
 	public static string NomePrefab(int i) { return "Car" + i.ToString("00"); }
 	public static int Velocidade(int tier) { return 8 + 2 * tier; }
 
-	/// <summary>A back button and the screen name that the coin store returns to.</summary>
+	/// <summary>A back button, the money label and the screen name that the coin store returns to.</summary>
 	static botoesGUI Voltar(string tela, string metodo = "Volta")
 	{
+		Com<atualizaDinheiro>(Rotulo("Dinheiro", "").gameObject);
 		botoesGUI botoes = Com<botoesGUI>(Obj("BotoesGUI"));
 		Botao("Voltar", botoes, metodo);
 		if (tela != null)
