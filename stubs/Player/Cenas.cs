@@ -67,6 +67,14 @@ public static partial class Cenas
 		return b;
 	}
 
+	/// <summary>Makes the object itself a button that calls the method on its own scripts.</summary>
+	static void Toque(Component alvo, string metodo)
+	{
+		UIButton b = Com<UIButton>(alvo.gameObject);
+		b.alvo = alvo.gameObject;
+		b.metodo = metodo;
+	}
+
 	static UIPanel Painel() { return Com<UIPanel>(Obj("PromptContainer")); }
 
 	/// <summary>A prompt parked below the screen, as the scripts park them when they close.</summary>

@@ -65,7 +65,7 @@ public static partial class Cenas
 		}
 		for (int p = 1; p <= 6; p++)
 		{
-			Obj("Pos" + p, null, -5f - 3f * p).transform.localPosition = new Vector3(-5f - 3f * p, 0f, p % 2 == 0 ? 1f : -1f);
+			Obj("Pos" + p).transform.position = new Vector3(-5f - 3f * p, 0f, p % 2 == 0 ? 1f : -1f);
 			Obj("Shadow0" + p);
 		}
 		Obj("Carros");

@@ -56,8 +56,7 @@ public static partial class Cenas
 			gui.promptSemDinheiro = prompts.promptSemDinheiro;
 			gui.promptUsarCarro = prompts.promptUsarCarro; gui.fraseUsaCarro = fraseUsa;
 			gui.nomeCarro = nome; gui.grid = grid;
-			Com<UIButton>(card).alvo = card;
-			card.GetComponent<UIButton>().metodo = "AbrePromptCompra";
+			Toque(gui, "AbrePromptCompra");
 			Rotulo("Nome", dados.nomeCarro, card.transform);
 			Sprite("Moeda", card.transform); Sprite("Buy", card.transform);
 			Rotulo("Preco", "$" + dados.valor, card.transform);
@@ -102,8 +101,7 @@ public static partial class Cenas
 			gui.controle = controle; gui.promptContainer = painel;
 			gui.promptCompraUpgrade = prompts.promptCompraUpgrade; gui.promptSemDinheiro = prompts.promptSemDinheiro;
 			gui.fraseCompraUpgrade = frase;
-			Com<UIButton>(botao[i]).alvo = botao[i];
-			botao[i].GetComponent<UIButton>().metodo = "AbrePromptCompra";
+			Toque(gui, "AbrePromptCompra");
 			for (int b = 1; b <= 3; b++) Sprite("Barra" + botoes[i] + b, botao[i].transform, false);
 			textos[i] = Obj("Textos" + (i + 1), botao[i].transform);
 			precos[i] = Rotulo("Preco" + (i + 1), "", textos[i].transform);
@@ -135,8 +133,7 @@ public static partial class Cenas
 			pacote.idIAP = "ar0" + i;
 			pacote.promptContainer = painel;
 			pacote.promptLoading = loading;
-			Com<UIButton>(pacote.gameObject).alvo = pacote.gameObject;
-			pacote.GetComponent<UIButton>().metodo = "Compra";
+			Toque(pacote, "Compra");
 			Rotulo("Ganho", "$" + pacote.ganho, pacote.transform);
 		}
 		removeAds remove = Com<removeAds>(Obj("RemoveAds"));
@@ -144,8 +141,7 @@ public static partial class Cenas
 		remove.promptContainer = painel;
 		remove.promptSemDinheiro = Prompt("PromptSemDinheiro", painel);
 		Rotulo("FraseSemDinheiro", "You don't have enough money!", remove.promptSemDinheiro.transform);
-		Com<UIButton>(remove.gameObject).alvo = remove.gameObject;
-		remove.GetComponent<UIButton>().metodo = "RemoveAds";
+		Toque(remove, "RemoveAds");
 		Botao("OkSemDinheiro", remove, "FechaSemDinheiro", remove.promptSemDinheiro.transform);
 		Botao("FreeCoins", Com<abreFreeCoins>(Obj("AbreFreeCoins")), "AbreFreeCoins");
 		Com<carregaLojaDinheiro>(Obj("CarregaLojaDinheiro"));
@@ -205,8 +201,7 @@ public static partial class Cenas
 			escolhe.tier = t;
 			escolhe.promptContainer = painel; escolhe.promptLoading = loading;
 			escolhe.promptClasse = prompts.promptClasse; escolhe.fraseClasse = fraseClasse;
-			Com<UIButton>(card).alvo = card;
-			card.GetComponent<UIButton>().metodo = "EscolheFase";
+			Toque(escolhe, "EscolheFase");
 			Com<piscaCards>(card).enabled = false;
 			for (int e = 1; e <= 3; e++) Sprite("Fase" + t + "Estrela" + e, card.transform, false);
 			Sprite("Cadeado" + t, card.transform);

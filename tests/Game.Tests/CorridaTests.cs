@@ -157,19 +157,6 @@ public class CorridaTests : Teste
 		Assert.Equal(22f, Jogador().qtdEnergia);
 		Assert.Equal(4, Controle(1).classe);
 		Assert.Equal(0, Variaveis().specialRetry);
-	}
-
-	[Fact]
-	public void RetryValeSoParaAquelaCorrida()
-	{
-		Carro(1, 1);
-		Largar();
-		Jogador().Energia(20f);
-		Jogo.Esperar(3f);
-		IAP.PagarProxima();
-		Tocar("RetryWrecked");
-		Jogo.Esperar(1f);
-		Assert.Equal(22f, Jogador().qtdEnergia);
 		Jogador().Energia(30f);
 		Jogo.Esperar(3f);
 		Tocar("FasesWrecked");
