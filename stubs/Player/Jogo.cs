@@ -1,16 +1,21 @@
 // Stand-in for the Unity player: starts the game at Inicio, runs frames, takes taps, the back key and
-// steering, and shows the screen (labels and the buttons a tap reaches).
+// steering, and shows the screen (labels, the race's energy bar and next waypoint, the buttons a tap
+// reaches, and what the ad, Facebook and store stand-ins did since the last screen).
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using ChartboostSDK;
 using UnityEngine;
 
 public static class Jogo
 {
+	static int anuncios, postagens, compras;
+
 	/// <summary>A fresh launch over the PlayerPrefs in memory: the scene Inicio, then one second.</summary>
 	public static void Iniciar()
 	{
 		Motor.Reiniciar();
+		anuncios = postagens = compras = 0;
 		Motor.construtor = Cenas.Construir;
 		Resources.fabricas = Cenas.Recursos();
 		Application.loadedLevelName = "Inicio";
@@ -23,12 +28,12 @@ public static class Jogo
 		for (int i = 0; i < Mathf.Ceil(segundos / Motor.Quadro - 0.001f); i++) Motor.Passo();
 	}
 
-	/// <summary>Taps the named object through its UIButton; false when no enabled button is there.</summary>
+	/// <summary>Taps the named object through its UIButton; false when no enabled button is on screen there.</summary>
 	public static bool Tocar(string nome)
 	{
 		GameObject o = GameObject.Find(nome);
 		UIButton botao = o ? o.GetComponent<UIButton>() : null;
-		if (!botao || !botao.enabled) return false;
+		if (!botao || !botao.enabled || !Visivel(o)) return false;
 		botao.Tocar();
 		return true;
 	}
@@ -62,7 +67,30 @@ public static class Jogo
 		List<GameObject> objetos = Motor.Objetos.Where(Visivel).ToList();
 		foreach (GameObject o in objetos)
 			if (o.GetComponent<UILabel>()) s.AppendLine(o.name + ": " + o.GetComponent<UILabel>().text.Replace("\n", " "));
+		GameObject barra = GameObject.Find("BarraEnergia"), carro = GameObject.Find("Car01"), checkpoints = GameObject.Find("Checkpoints");
+		if (barra) s.AppendLine("BarraEnergia: " + System.Math.Round(barra.transform.localScale.x * 100f) + "%");
+		if (carro && checkpoints)
+		{
+			string proximo = (carro.GetComponent<Car>().currentWaypoint % checkpoints.transform.childCount + 1).ToString();
+			foreach (Transform waypoint in checkpoints.transform)
+			{
+				if (waypoint.tag != proximo) continue;
+				Vector3 rumo = waypoint.position - carro.transform.position;
+				double angulo = System.Math.Round(Mathf.DeltaAngle(carro.transform.eulerAngles.y, Mathf.Atan2(rumo.x, rumo.z) * Mathf.Rad2Deg));
+				s.AppendLine("Waypoint " + proximo + ": " + System.Math.Round(new Vector3(rumo.x, 0f, rumo.z).magnitude) + " m, " + System.Math.Abs(angulo) + (angulo < 0 ? " degrees left" : " degrees right"));
+			}
+		}
 		s.AppendLine("buttons: " + string.Join(", ", objetos.Where(o => o.GetComponent<UIButton>() && o.GetComponent<UIButton>().enabled).Select(o => o.name)));
+		Novos(s, "Chartboost: ", Chartboost.exibidos, " shown", ref anuncios);
+		Novos(s, "Facebook: posted ", Facebook.instance.postagens, "", ref postagens);
+		Novos(s, "IAP: ", IAP.compras, "", ref compras);
 		return s.ToString();
+	}
+
+	/// <summary>One line for each thing a service did since the last screen.</summary>
+	static void Novos(StringBuilder s, string servico, List<string> feitos, string fim, ref int vistos)
+	{
+		if (vistos > feitos.Count) vistos = 0;
+		for (; vistos < feitos.Count; vistos++) s.AppendLine(servico + feitos[vistos] + fim);
 	}
 }

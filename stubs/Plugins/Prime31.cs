@@ -73,11 +73,13 @@ public static class IAP
 	public static string chave;
 	/// <summary>Products the store answers with; none unless a test registers them.</summary>
 	public static List<IAPProduct> produtos = new List<IAPProduct>();
+	/// <summary>Every purchase asked for, with its answer, for the Player to show.</summary>
+	public static List<string> compras = new List<string>();
 	static int pagos;
 
 	/// <summary>A test's own call: the next purchase pays.</summary>
 	public static void PagarProxima() { pagos++; }
-	public static void Reiniciar() { chave = null; produtos.Clear(); pagos = 0; }
+	public static void Reiniciar() { chave = null; produtos.Clear(); compras.Clear(); pagos = 0; }
 
 	public static void init(string chaveLoja) { chave = chaveLoja; }
 
@@ -88,6 +90,7 @@ public static class IAP
 
 	public static void purchaseConsumableProduct(string id, Action<bool, string> fim)
 	{
+		compras.Add(id + (pagos > 0 ? " paid" : " not paid"));
 		if (pagos > 0) { pagos--; fim(true, null); }
 		else fim(false, "purchase not paid");
 	}

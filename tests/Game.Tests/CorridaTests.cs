@@ -80,6 +80,11 @@ public class CorridaTests : Teste
 		Assert.StartsWith("BEST LAP: 00:1", Texto("BestLapWin"));
 		Assert.True(Controle(1).carroAI);
 		Assert.False(Visivel("PromptYouLose"));
+		Facebook.instance.sessaoAberta = true;
+		Tocar("ShareWin");
+		Tocar("ShareImage");
+		Assert.Contains(Facebook.instance.postagens, p => p.StartsWith("I've just won in The City!"));
+		Assert.Equal("image 0 bytes", Facebook.instance.postagens[Facebook.instance.postagens.Count - 1]);
 		Tocar("FasesWin");
 		Assert.Equal("Fases", Application.loadedLevelName);
 		Assert.NotEqual("--:--:--", Texto("MelhorVolta1"));
@@ -151,6 +156,11 @@ public class CorridaTests : Teste
 		Tocar("RetryWrecked");
 		Assert.True(Visivel("FraseErro"));
 		Assert.Equal("Valendo1", Application.loadedLevelName);
+		Tocar("FasesErro");
+		Tocar("Fase1");
+		Jogo.Esperar(5f);
+		Jogador().Energia(20f);
+		Jogo.Esperar(3f);
 		IAP.PagarProxima();
 		Tocar("RetryWrecked");
 		Jogo.Esperar(1f);
@@ -196,7 +206,7 @@ public class CorridaTests : Teste
 	}
 
 	[Fact]
-	public void CompartilhaLinkImagemEVitoriaComONomeDaFase()
+	public void CompartilhaOLinkDoMenu()
 	{
 		Carro(1, 1);
 		Jogo.Iniciar();
@@ -205,11 +215,6 @@ public class CorridaTests : Teste
 		Assert.Equal(1100, Dinheiro());
 		Tocar("Share");
 		Assert.Contains(Facebook.instance.postagens, p => p.StartsWith("Shoot misseles and dodge the bombs!"));
-		Largar();
-		Tocar("ShareWin");
-		Tocar("ShareImage");
-		Assert.Contains(Facebook.instance.postagens, p => p.StartsWith("I've just won in The City!"));
-		Assert.Equal("image 0 bytes", Facebook.instance.postagens[Facebook.instance.postagens.Count - 1]);
 	}
 
 	[Fact]
