@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Launches its projectile prefab from its own position and rotation, handing its target tags to
-/// the projectile's DamageBase.
+/// Launches its projectile prefab from its own position and rotation, handing its target tags and
+/// the strength of the car it sits on (Car.arma) to the projectile's DamageBase.
 /// </summary>
 public class WeaponLauncher : MonoBehaviour
 {
@@ -16,6 +16,11 @@ public class WeaponLauncher : MonoBehaviour
 		if(dano)
 		{
 			dano.TargetTag = TargetTag;
+			Car carro = transform.parent ? transform.parent.GetComponent<Car>() : null;
+			if(carro)
+			{
+				dano.Damage = carro.arma;
+			}
 		}
 	}
 }

@@ -12,7 +12,6 @@ public static partial class Cenas
 	{
 		int tier = TierCarro[numero - 1];
 		GameObject raiz = Obj(NomePrefab(numero));
-		raiz.transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
 		Com<Rigidbody>(raiz).mass = 1000f;
 		Com<BoxCollider>(raiz).size = new Vector3(2f, 1f, 2f);
 		CarControl controle = Com<CarControl>(raiz);
@@ -36,12 +35,17 @@ public static partial class Cenas
 		carro.explosaoFinal = Com<ParticleSystem>(Obj("ExplosaoFinal", raiz.transform));
 		Obj("CoM", raiz.transform);
 		GameObject foguete = Obj("Rocket");
+		// Tagged Disparo, a tag that Car's waypoint counting passes over.
+		foguete.tag = "Disparo";
+		Com<BoxCollider>(foguete).isTrigger = true;
 		Com<DamageBase>(foguete);
 		GameObject arma = Obj("weapon_rocket", raiz.transform);
 		WeaponLauncher lancador = Com<WeaponLauncher>(arma);
 		lancador.TargetTag = new[] { "Player" };
 		lancador.Missile = foguete;
 		Com<WeaponController>(arma).WeaponLists = new[] { lancador };
+		// Turned once its parts are on, so that they keep the car's heading.
+		raiz.transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
 		return raiz;
 	}
 
@@ -74,7 +78,7 @@ public static partial class Cenas
 		cam.transform.position = new Vector3(-30f, 5f, 0f);
 		Com<CamSmoothFollow>(cam).enabled = false;
 		Com<AudioSource>(cam);
-		Com<ControleGUI>(Obj("BotoesNGUI"));
+		ControleGUI controle = Com<ControleGUI>(Obj("BotoesNGUI"));
 		Com<ParticleSystem>(Obj("FinalFase"));
 		Com<faseAtual>(Obj("FaseAtual")).fase = "Valendo" + tier;
 		if (tier == 4)
@@ -102,9 +106,9 @@ public static partial class Cenas
 		inicia.barraMoldura = Hud("BarraMoldura");
 		inicia.lastLap = Hud("LastLap", "LAST LAP!");
 		inicia.bestLap = Hud("BestLap", "");
-		inicia.nitro = Hud("Nitro");
-		inicia.atira = Hud("Atira");
-		inicia.escudo = Hud("Escudo");
+		inicia.nitro = Botao("Nitro", controle, "Nitro").gameObject;
+		inicia.atira = Botao("Atira", controle, "Atira").gameObject;
+		inicia.escudo = Botao("Escudo", controle, "Escudo").gameObject;
 		inicia.respawn = Hud("Respawn");
 		inicia.pause = Hud("Pause");
 		inicia.freios = Hud("Freios");

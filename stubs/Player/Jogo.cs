@@ -1,6 +1,6 @@
 // Stand-in for the Unity player: starts the game at Inicio, runs frames, takes taps, the back key and
-// steering, and shows the screen (labels, the race's energy bar and next waypoint, the buttons a tap
-// reaches, and what the ad, Facebook and store stand-ins did since the last screen).
+// steering, and shows the screen (labels, the race's energy bar, next waypoint and nearest opponent,
+// the buttons a tap reaches, and what the ad, Facebook and store stand-ins did since the last screen).
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -73,18 +73,24 @@ public static class Jogo
 		{
 			string proximo = (carro.GetComponent<Car>().currentWaypoint % checkpoints.transform.childCount + 1).ToString();
 			foreach (Transform waypoint in checkpoints.transform)
-			{
-				if (waypoint.tag != proximo) continue;
-				Vector3 rumo = waypoint.position - carro.transform.position;
-				double angulo = System.Math.Round(Mathf.DeltaAngle(carro.transform.eulerAngles.y, Mathf.Atan2(rumo.x, rumo.z) * Mathf.Rad2Deg));
-				s.AppendLine("Waypoint " + proximo + ": " + System.Math.Round(new Vector3(rumo.x, 0f, rumo.z).magnitude) + " m, " + System.Math.Abs(angulo) + (angulo < 0 ? " degrees left" : " degrees right"));
-			}
+				if (waypoint.tag == proximo) s.AppendLine("Waypoint " + proximo + ": " + Rumo(carro.transform, waypoint.position));
+			Car adversario = Motor.Objetos.Where(o => o.tag == "AI" && o.GetComponent<Car>()).Select(o => o.GetComponent<Car>())
+				.OrderBy(c => Vector3.Distance(c.transform.position, carro.transform.position)).FirstOrDefault();
+			if (adversario) s.AppendLine("Nearest opponent " + adversario.name + ": " + Rumo(carro.transform, adversario.transform.position) + ", energy " + adversario.qtdEnergia);
 		}
 		s.AppendLine("buttons: " + string.Join(", ", objetos.Where(o => o.GetComponent<UIButton>() && o.GetComponent<UIButton>().enabled).Select(o => o.name)));
 		Novos(s, "Chartboost: ", Chartboost.exibidos, " shown", ref anuncios);
 		Novos(s, "Facebook: posted ", Facebook.instance.postagens, "", ref postagens);
 		Novos(s, "IAP: ", IAP.compras, "", ref compras);
 		return s.ToString();
+	}
+
+	/// <summary>How far a point lies from the car, and its angle left or right of the car's heading.</summary>
+	static string Rumo(Transform carro, Vector3 ponto)
+	{
+		Vector3 rumo = ponto - carro.position;
+		double angulo = System.Math.Round(Mathf.DeltaAngle(carro.eulerAngles.y, Mathf.Atan2(rumo.x, rumo.z) * Mathf.Rad2Deg));
+		return System.Math.Round(new Vector3(rumo.x, 0f, rumo.z).magnitude) + " m, " + System.Math.Abs(angulo) + (angulo < 0 ? " degrees left" : " degrees right");
 	}
 
 	/// <summary>One line for each thing a service did since the last screen.</summary>

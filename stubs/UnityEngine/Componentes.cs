@@ -65,7 +65,10 @@ namespace UnityEngine
 					if (g == caixa || !caixa.Toca(g)) continue;
 					var par = Tuple.Create<Collider, Collider>(caixa, g);
 					agora.Add(par);
-					if (!contatos.Contains(par) && r && g) r.gameObject.SendMessage("OnTriggerEnter", g);
+					if (contatos.Contains(par)) continue;
+					// As in Unity, both the body and the trigger's object are told.
+					if (r && g) r.gameObject.SendMessage("OnTriggerEnter", g);
+					if (g && caixa) g.gameObject.SendMessage("OnTriggerEnter", caixa);
 				}
 			}
 			contatos = agora;
