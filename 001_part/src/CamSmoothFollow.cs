@@ -26,13 +26,6 @@ public class CamSmoothFollow : MonoBehaviour
     private float LowPassFilterFactor;
     private Vector3 lowPassValue = Vector3.zero;
 
-    public CamSmoothFollow()
-    {
-        // With the defaults this is (1/60)/0.4 ≈ 0.042, so each filtered tilt reading moves about
-        // 4% of the way toward the raw one.
-        LowPassFilterFactor = AccelerometerUpdateInterval / LowPassKernelWidthInSeconds;
-    }
-
     public virtual Vector3 LowPassFilterAccelerometer()
     {
         lowPassValue = Vector3.Lerp(lowPassValue, Input.acceleration, LowPassFilterFactor);
@@ -42,6 +35,9 @@ public class CamSmoothFollow : MonoBehaviour
     public virtual void Start()
     {
         carro = (CarControl)GameObject.Find("Car01").GetComponent("CarControl");
+        // Computed here, after the inspector's values are in. With the defaults this is
+        // (1/60)/0.4 ≈ 0.042, so each filtered tilt reading moves about 4% of the way toward the raw one.
+        LowPassFilterFactor = AccelerometerUpdateInterval / LowPassKernelWidthInSeconds;
         // Seeding with the current reading keeps the filter from easing in from zero tilt on the
         // first frames.
         lowPassValue = Input.acceleration;

@@ -49,12 +49,13 @@ public class AILook : MonoBehaviour
 		}
 		else 
 		{
+			// The nearest of all the target tags' objects.
+			float Mindist = int.MaxValue;
 			for(int i=0;i<TargetTag.Length;i++)
 			{
 				if(GameObject.FindGameObjectsWithTag(TargetTag[i]).Length > 0)
 				{
 					GameObject[] targets = GameObject.FindGameObjectsWithTag(TargetTag[i]);
-					float Mindist = int.MaxValue;
 					for(int k=0;k<targets.Length;k++)
 					{
 						float dist = Vector3.Distance(targets[k].transform.position, transform.position);

@@ -23,8 +23,7 @@ public class ChainDamage : DamageBase
 			{
 				GameObject[] targets = GameObject.FindGameObjectsWithTag(TargetTag[i]);
 				
-				// Reset per tag; each nearer target shrinks it, so later targets must be closer
-				// still.
+				// Any target ahead within Distance can get a chain, whatever its order.
 				float Mindist = Distance;
 				for(int k=0;k< targets.Length;k++)
 				{
@@ -47,9 +46,6 @@ public class ChainDamage : DamageBase
 									currentChain++;
 								}
 						    }
-				        	// Shrinks even for targets behind, which then blocks farther targets
-				        	// ahead.
-				        	Mindist = dist;
 				        }
 			        }
 				}

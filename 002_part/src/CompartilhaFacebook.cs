@@ -23,7 +23,7 @@ public class CompartilhaFacebook : MonoBehaviour
 	public void CompartilhaLink() 
 	{
 		// Without a session this only starts a read-permission login. sessionOpenedEvent then asks
-		// for publish permission and posts the image.
+		// for publish permission, and reauthorizationSucceededEvent posts the image.
 		bool estaConectado = FacebookCombo.isSessionValid();
 		
 		if (estaConectado) 
@@ -122,16 +122,6 @@ public class CompartilhaFacebook : MonoBehaviour
 		// in OnDisable then has nothing to remove.
 		FacebookManager.sessionOpenedEvent -= sessionOpenedEvent;
 
-			bool estaConectado = FacebookCombo.isSessionValid();
-			
-			if (estaConectado) 
-			{
-				TextAsset img = Resources.Load("Facebookimg") as TextAsset;
-				byte[] bytes = img.bytes;
-				Facebook.instance.postImage( bytes, string.Empty, completionHandler );
-			}
-
-
 		
 		// The plain "facebook" key marks the 100-coin bonus as paid. ConectaFacebook checks the
 		// same key, so the bonus is paid only while the key is absent.
@@ -156,6 +146,16 @@ public class CompartilhaFacebook : MonoBehaviour
 		string accessToken = FacebookCombo.getAccessToken();
 		List<object> permissions = FacebookCombo.getSessionPermissions();
 	
+		// The image is posted once publish permission is granted.
+			bool estaConectado = FacebookCombo.isSessionValid();
+			
+			if (estaConectado) 
+			{
+				TextAsset img = Resources.Load("Facebookimg") as TextAsset;
+				byte[] bytes = img.bytes;
+				Facebook.instance.postImage( bytes, string.Empty, completionHandler );
+			}
+
 		// The profile is requested only until "IdFace" is stored.
 		if (!PlayerPrefs.HasKey("IdFace")) 
 		{
@@ -176,6 +176,7 @@ public class CompartilhaFacebook : MonoBehaviour
 	}
 	
 	void minhasInfos(string erro, object resultado){
+		if (erro != null) return;
 		// resultado is cast to a dictionary that must hold "name" and "id" entries.
 		IDictionary results = (IDictionary)resultado;
 		

@@ -52,20 +52,6 @@ public class ConectaFacebook : MonoBehaviour
 		string[] publish_permissions = new string[] { "publish_actions" };
        FacebookCombo.reauthorizeWithPublishPermissions( publish_permissions, FacebookSessionDefaultAudience.Everyone );
 		
-		// Only the first session opened while enabled reaches this handler.
-		FacebookManager.sessionOpenedEvent -= sessionOpenedEvent;
-		
-		
-		
-		bool estaConectado = FacebookCombo.isSessionValid();
-			
-			if (estaConectado) 
-			{
-				TextAsset img = Resources.Load("Facebookimg") as TextAsset;
-				byte[] bytes = img.bytes;
-				Facebook.instance.postImage( bytes, string.Empty, completionHandler );
-			}
-		
 		// Shares the "facebook" key with CompartilhaFacebook, so the bonus is paid once whichever
 		// script sees the session.
 		if (!PlayerPrefs.HasKey("facebook")) 
@@ -93,6 +79,16 @@ public class ConectaFacebook : MonoBehaviour
 		string accessToken = FacebookCombo.getAccessToken();
 		List<object> permissions = FacebookCombo.getSessionPermissions();
 	
+		// The image is posted once publish permission is granted.
+		bool estaConectado = FacebookCombo.isSessionValid();
+			
+			if (estaConectado) 
+			{
+				TextAsset img = Resources.Load("Facebookimg") as TextAsset;
+				byte[] bytes = img.bytes;
+				Facebook.instance.postImage( bytes, string.Empty, completionHandler );
+			}
+		
 		if (!PlayerPrefs.HasKey("IdFace")) 
 		{
 			Facebook.instance.graphRequest("me", minhasInfos);
@@ -114,6 +110,7 @@ public class ConectaFacebook : MonoBehaviour
 	}
 	
 	void minhasInfos(string erro, object resultado){
+		if (erro != null) return;
 		IDictionary results = (IDictionary)resultado;
 		
 		PlayerPrefs.SetString("NomeFace", results[ "name" ].ToString());

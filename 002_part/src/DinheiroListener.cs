@@ -19,6 +19,8 @@ public class DinheiroListener : MonoBehaviour
 	public void Compra(){
 
 		promptContainer.alpha = 1;
+		// An earlier answer shrank the prompt to zero.
+		promptLoading.transform.localScale = new Vector3( 1, 1, 1);
 		promptLoading.transform.position = new Vector3( 0, 0, 0);
 
 		IAP.purchaseConsumableProduct( idIAP, ( didSucceed, error ) =>

@@ -96,6 +96,7 @@ public class FreeCoins : MonoBehaviour {
 
 		// Tries the native app first. If it opens, the game pauses and leftApp is set within the
 		// second.
+		leftApp = false;
 		Application.OpenURL ("fb://profile/100000000000001");
 		yield return new WaitForSeconds (1f);
 		

@@ -31,6 +31,7 @@ public class carregaCenaFases : MonoBehaviour {
 		if (variaveis.tier > 5) {
 			variaveis.tier = 5;
 			variaveis.fase=4;
+			fase=4;
 		}
 		// travado=1 lets escolheFase accept taps on this card.
 		for (int i = 1; i <= variaveis.tier; i++) {		

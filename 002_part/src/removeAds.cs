@@ -26,7 +26,8 @@ public class removeAds : MonoBehaviour
 		{
 			promptContainer.alpha = 1;
 			this.promptSemDinheiro.transform.position = new Vector3( 0, 0, 0);
-			
+			// FechaSemDinheiro shrank the prompt to zero, and ScaleFrom returns to the current scale.
+			this.promptSemDinheiro.transform.localScale = new Vector3( 1, 1, 1);
 			
 			iTween.ScaleFrom(this.promptSemDinheiro, iTween.Hash("scale", new Vector3(0, 0, 0), "time", 0.5f, "easeType", "easeOutBack"));
 		}

@@ -38,9 +38,9 @@ public class ArmasTests : Teste
 	{
 		GameObject torre = Em("Torre", Vector3.zero);
 		Torre(torre, Vector3.zero);
-		Em("Longe", new Vector3(0f, 0f, 40f), "Enemy");
+		Em("Longe", new Vector3(0f, 0f, 40f), "Player");
 		GameObject perto = Em("Perto", new Vector3(20f, 0f, 0f), "Enemy");
-		torre.AddComponent<AILook>();
+		torre.AddComponent<AILook>().TargetTag = new[] { "Enemy", "Player" };
 		Jogo.Esperar(0.2f);
 		Assert.Empty(Disparos());
 		Jogo.Esperar(1.5f);
@@ -95,9 +95,9 @@ public class ArmasTests : Teste
 	[Fact]
 	public void ChainDamageSoMiraAlvosAFrenteDentroDaDistancia()
 	{
-		Em("Atras", new Vector3(0f, 0f, -95f), "Enemy");
+		Em("Atras", new Vector3(0f, 0f, -5f), "Enemy");
 		Em("ForaDoAlcance", new Vector3(0f, 0f, 150f), "Enemy");
-		foreach (float z in new[] { 90f, 60f, 30f, 10f }) Em("Alvo", new Vector3(1f, 0f, z), "Enemy");
+		foreach (float z in new[] { 10f, 30f, 60f, 90f }) Em("Alvo", new Vector3(1f, 0f, z), "Enemy");
 		GameObject corrente = Em("Corrente", new Vector3(0f, -500f, 0f));
 		GameObject raio = new GameObject("Raio");
 		ChainDamage dano = raio.AddComponent<ChainDamage>();

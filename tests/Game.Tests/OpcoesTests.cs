@@ -36,9 +36,8 @@ public class OpcoesTests : Teste
 		Tocar("Facebook");
 		Assert.Equal("CONNECT", Texto("FraseFacebook"));
 		Assert.False(FacebookCombo.isSessionValid());
-		Tocar("Voltar");
-		Tocar("Options");
 		Tocar("Facebook");
+		Assert.Equal("DISCONNECT", Texto("FraseFacebook"));
 		Assert.Equal(1100, Dinheiro());
 	}
 
