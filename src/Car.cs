@@ -594,19 +594,19 @@ public class Car : MonoBehaviour {
 			
 			// The source is parented to the camera so the sound follows the view, and it is
 			// destroyed once the clip has finished.
-			GameObject gameObject = new GameObject("One shot audio CAR");
-			gameObject.transform.parent = cam.transform;
-			gameObject.transform.position = cam.transform.position;
+			GameObject go = new GameObject("One shot audio CAR");
+			go.transform.parent = cam.transform;
+			go.transform.position = cam.transform.position;
 			
-			var awesome = (AudioSource)gameObject.AddComponent<AudioSource>();
-			awesome.clip = clip;
-			awesome.volume = volume;
-			awesome.pitch = pitch;
-			awesome.minDistance = 25f;
-			awesome.maxDistance = 55f;
-			awesome.Play();
+			var source = go.AddComponent<AudioSource>();
+			source.clip = clip;
+			source.volume = volume;
+			source.pitch = pitch;
+			source.minDistance = 25f;
+			source.maxDistance = 55f;
+			source.Play();
 			
-			Destroy(gameObject, clip.length);
+			Destroy(go, clip.length);
 		}
 	}
 

@@ -66,13 +66,10 @@ public class botoesGUI : MonoBehaviour {
 	
 	public void VoltaResources()
 	{
-		GameObject tempObject;
-		tempObject = GameObject.Find("Variaveis");
-			
-		variaveis temp = tempObject.GetComponent<variaveis>();
+		variaveis variaveis = GameObject.Find("Variaveis").GetComponent<variaveis>();
 		
 		// faseAtual holds a scene name, set by the faseAtual component in that scene.
-		Application.LoadLevel (temp.faseAtual);
+		Application.LoadLevel (variaveis.faseAtual);
 	}
 	
 	public void VoltaFreeCoins()

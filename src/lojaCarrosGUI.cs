@@ -275,8 +275,8 @@ public class lojaCarrosGUI : MonoBehaviour
 			
 		}
 		
-		GameObject carroPref2 = GameObject.Find( controle.nomePrefab );
-		Transform[] todosFilhos2 = carroPref2.GetComponentsInChildren<Transform>();
+		GameObject carroPref = GameObject.Find( controle.nomePrefab );
+		Transform[] todosFilhos2 = carroPref.GetComponentsInChildren<Transform>();
 		
 		foreach ( Transform filho in todosFilhos2)
 		{
@@ -315,9 +315,9 @@ public class lojaCarrosGUI : MonoBehaviour
 		iTween.ScaleTo(promptUsarCarro, iTween.Hash("scale", new Vector3(0, 0, 0), "time", 0.5f, "easeType", "easeInBack", "oncomplete", "FechaPromptUsar", "oncompletetarget", gameObject));
 		
 		//faz a grid reagir
-		if( carroPref2.name != "Car01" && carroPref2.name != "Car02" )
+		if( carroPref.name != "Car01" && carroPref.name != "Car02" )
 		{
-			Vector3 newPos = new Vector3(grid.transform.position.x - carroPref2.transform.position.x, grid.transform.position.y, grid.transform.position.z);
+			Vector3 newPos = new Vector3(grid.transform.position.x - carroPref.transform.position.x, grid.transform.position.y, grid.transform.position.z);
 			iTween.MoveTo(this.grid, iTween.Hash("position", newPos, "time", 0.5f));
 		}
 		

@@ -12,13 +12,12 @@ public class nomeCarro : MonoBehaviour {
 	public void MudaNome() 
 	{
 		
-		string onde = "classe";
-		int onde2 = CryptoPlayerPrefs.GetInt("carroEmUso");
+		int carroEmUso = CryptoPlayerPrefs.GetInt("carroEmUso");
 		// Each car's class is stored under "classe" plus its index, for example "classe3".
-		int temp = CryptoPlayerPrefs.GetInt(onde + onde2.ToString()); 
+		int classeCarro = CryptoPlayerPrefs.GetInt("classe" + carroEmUso.ToString()); 
 	
 		// Values outside 1 to 5 leave classe unchanged, which is null before any match.
-		switch (temp)
+		switch (classeCarro)
 		{
 			case 1:
 				classe = "E CLASS - ";
@@ -41,8 +40,6 @@ public class nomeCarro : MonoBehaviour {
 			break;		
 				
 		}
-		temp = CryptoPlayerPrefs.GetInt("carroEmUso");
-
-		GetComponent<UILabel>().text = (classe + CryptoPlayerPrefs.GetString("nomeCarro" + ((int)temp).ToString()));
+		GetComponent<UILabel>().text = (classe + CryptoPlayerPrefs.GetString("nomeCarro" + carroEmUso.ToString()));
 	}
 }

@@ -16,11 +16,11 @@ public class scrollFases : MonoBehaviour {
 			variaveis.fase=4;
 		}
 		int tier=variaveis.tier;
-		GameObject obj = GameObject.Find ("Fase"+tier);
+		GameObject cardFase = GameObject.Find ("Fase"+tier);
 		// Tiers 1 and 2 are visible from the start. Later tiers shift the list by the card's x.
 		if (tier != 1 && tier != 2) {
 
-		Vector3 newPos = new Vector3 (transform.position.x-obj.transform.position.x, transform.position.y, transform.position.z);
+		Vector3 newPos = new Vector3 (transform.position.x-cardFase.transform.position.x, transform.position.y, transform.position.z);
 		iTween.MoveTo (gameObject, iTween.Hash ("position", newPos, "time", 0.5f));
 
 		}

@@ -5,9 +5,9 @@ public class scrollLoja : MonoBehaviour
 	void Start()
 	{
 		string carroLoja = "0";
-		int tierTemp = GameObject.Find("Variaveis").GetComponent<variaveis>().tier;
+		int tier = GameObject.Find("Variaveis").GetComponent<variaveis>().tier;
 		
-		switch (tierTemp)
+		switch (tier)
 		{
 			case 1:
 				carroLoja = "Car01";
