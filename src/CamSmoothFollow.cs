@@ -68,8 +68,7 @@ public class CamSmoothFollow : MonoBehaviour
             if (!(newVelocity.magnitude <= 1.0f))
             {
                 currentVelocity = Vector3.Lerp(currentVelocity, newVelocity, velocityDamping * Time.deltaTime);
-                // Atan2 gives radians; the factor converts them to degrees for LerpAngle.
-                wantedRotationAngle = Mathf.Atan2(currentVelocity.x, currentVelocity.z) * 57.29578f;
+                wantedRotationAngle = Mathf.Atan2(currentVelocity.x, currentVelocity.z) * Mathf.Rad2Deg;
             }
             lastPos = target.position;
             if (!followVelocity)
@@ -84,18 +83,18 @@ public class CamSmoothFollow : MonoBehaviour
             Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
             transform.position = target.position;
             transform.position -= currentRotation * Vector3.forward * distance;
-            var vector = transform.position;
+            var position = transform.position;
             // The eased height replaces the height copied from the target, so only the horizontal
             // offset follows the car directly.
-            vector.y = currentHeight;
-            transform.position = vector;
+            position.y = currentHeight;
+            transform.position = position;
             if (target.rigidbody)
             {
                 // centerOfMass is local and TransformPoint applies scale, so the scale is divided
                 // out first.
-                Vector3 vector2 = Vector3.Scale(target.rigidbody.centerOfMass, new Vector3(1f / target.transform.localScale.x, 1f / target.transform.localScale.y, 1f / target.transform.localScale.z));
-                vector2 = target.transform.TransformPoint(vector2);
-                transform.LookAt(vector2 + Vector3.up * height * targetHeightRatio);
+                Vector3 centerOfMass = Vector3.Scale(target.rigidbody.centerOfMass, new Vector3(1f / target.transform.localScale.x, 1f / target.transform.localScale.y, 1f / target.transform.localScale.z));
+                centerOfMass = target.transform.TransformPoint(centerOfMass);
+                transform.LookAt(centerOfMass + Vector3.up * height * targetHeightRatio);
             }
             else
             {
@@ -106,11 +105,11 @@ public class CamSmoothFollow : MonoBehaviour
                 Vector3 accelerationData = LowPassFilterAccelerometer();
                 // A tilt x of 0.4 gives -32 degrees of roll; from |x| ≥ 0.4375 the 35-degree limit
                 // holds the last roll.
-                float num = accelerationData.x * 80 * -1;
-                if (!(Mathf.Abs(num) >= 35))
+                float roll = accelerationData.x * 80 * -1;
+                if (!(Mathf.Abs(roll) >= 35))
                 {
                     Vector3 localEulerAngles = transform.localEulerAngles;
-                    localEulerAngles.z = num;
+                    localEulerAngles.z = roll;
                     transform.localEulerAngles = localEulerAngles;
                     ultimoAngulo = transform.localEulerAngles.z;
                 }

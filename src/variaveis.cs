@@ -45,7 +45,7 @@ public class variaveis : MonoBehaviour {
 	void Start() {
 		// Kept alive across scene loads so later screens can still find it.
 		DontDestroyOnLoad(this);
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// A saved 0 mutes at launch; any other value leaves the volume unchanged.
 		audio = CryptoPlayerPrefs.GetInt("audio");

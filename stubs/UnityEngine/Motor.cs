@@ -316,7 +316,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum SleepTimeout { NeverSleep = -1 }
+	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Screen
 	{
